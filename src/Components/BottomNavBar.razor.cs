@@ -36,15 +36,12 @@ namespace GuestApp.Blazor.Shell.Components
             if (!string.IsNullOrEmpty(token))
             {
                 // Removes the base URI and the token, then splits what is left on "/". For
-                // example, "{token}/Highlights/{id}" becomes ["", "Highlights", "{id}"], and
-                // currentPath becomes "".
+                // example, "{token}/Highlights/{id}" becomes ["", "Highlights", "{id}"]; the entry
+                // is the segment after the token, unless it is a reservation id (the booking page).
                 string[] coollection = this.internalNavigationManager.NavigationManager.Uri.Remove(0, this.internalNavigationManager.NavigationManager.BaseUri.Length).Replace(this.token, "").Split("/");
                 if (coollection != null && coollection.Length > 1)
                 {
-                    if (coollection.Length <= 3)
-                        this.currentPath = coollection[0];
-                    else
-                        this.currentPath = coollection[1];
+                    this.currentPath = Guid.TryParse(coollection[1], out _) ? string.Empty : coollection[1];
                 }
             }
         }

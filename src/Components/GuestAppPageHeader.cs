@@ -8,9 +8,9 @@ using Microsoft.Extensions.Logging;
 using Microsoft.JSInterop;
 using PMS.Blazor.Shared.Interfaces;
 using PMS.Shared.Core.DTOs.AdminstrationModule.ClientSettings;
-using Softtec.Blazor.Components.SofttecComponents.Button;
-using Softtec.Blazor.Components.SofttecComponents.Tooltip;
-using Softtec.Blazor.Enums;
+using Galbelix.Blazor.Components.GalbelixComponents.Button;
+using Galbelix.Blazor.Components.GalbelixComponents.Tooltip;
+using Galbelix.Blazor.Enums;
 
 namespace GuestApp.Blazor.Shell.Components
 {

@@ -2,7 +2,7 @@ using Clients.Shared.Components.HotelInformation;
 using Clients.Shared.Infrastructure.Helpers;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using PMS.Blazor.ReservationModule.Data.Interfaces.RegistrationForm;
+using GuestApp.Blazor.ReservationModule.Data.Interfaces;
 using PMS.Shared.Core.DTOs.MasterDataModule.HotelInformations;
 using PMS.Shared.Core.DTOs.ReservationModule.Registration;
 using Galbelix.Blazor.Components.GalbelixComponents.Text;
@@ -235,11 +235,11 @@ public class AZHotelInformationPage : ComponentBase
             {
                 builder.OpenElement(22, "div");
                 builder.AddAttribute(23, "class", "element");
+                // GetAtoZItems may change collapsed, so the items are computed before it is read.
+                var items = GetAtoZItems();
                 builder.OpenComponent<HotelAtoZ>(24);
-                // collapsed is read before GetAtoZItems on the next line, which may change it. The
-                // order of these two attributes decides which value HotelAtoZ receives.
                 builder.AddAttribute(25, "Collapsed", collapsed);
-                builder.AddAttribute(26, "Items", GetAtoZItems());
+                builder.AddAttribute(26, "Items", items);
                 builder.CloseComponent();
                 builder.CloseElement();
             }

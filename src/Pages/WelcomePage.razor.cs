@@ -78,6 +78,17 @@ public class WelcomePage : ComponentBase
         // shown.
         if (PageInfos != null && PageInfos.Reservation != null && PageInfos.Reservation.ReservationRooms != null && PageInfos.Reservation.ReservationRooms.Any())
         {
+            builder.OpenElement(10, "h3");
+            builder.AddContent(11, GetMainGuestSalutationAndName());
+            builder.CloseElement();
+            builder.OpenElement(12, "p");
+            builder.AddContent(13, $"Noch {arrivaledays} Tage bis zu Ihrer Anreise");
+            builder.CloseElement();
+            builder.OpenElement(14, "button");
+            builder.AddAttribute(15, "class", "btn st-button");
+            builder.AddAttribute(16, "onclick", EventCallback.Factory.Create(this, ScrollToElement));
+            builder.AddContent(17, "Zu Ihrer Buchung");
+            builder.CloseElement();
             builder.OpenElement(5, "div");
             // ScrollToElement targets this id.
             builder.AddAttribute(6, "id", "QrCode");
