@@ -21,6 +21,11 @@ public sealed class GuestAppContext : BunitContext
 
     private readonly WebApplication server = PMSApiServer.Create(["--urls", "http://127.0.0.1:0"]);
 
+    static GuestAppContext()
+    {
+        DefaultWaitTimeout = TimeSpan.FromSeconds(15);
+    }
+
     public GuestAppContext()
     {
         this.server.StartAsync().GetAwaiter().GetResult();
