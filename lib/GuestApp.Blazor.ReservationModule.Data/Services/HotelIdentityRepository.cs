@@ -50,9 +50,11 @@ namespace GuestApp.Blazor.ReservationModule.Services
         public async Task<HotelIdentityResult> GetHIdAsync()
         {
             Guid? hId = await this.localStorage.GetItemAsync<Guid?>(HIdKey);
-            string registrationCode = await this.GetRegistrationCode();
+            if (hId.HasValue)
+                return new HotelIdentityResult(hId);
 
-            if (!hId.HasValue && registrationCode.Length > 0)
+            string registrationCode = await this.GetRegistrationCode();
+            if (registrationCode.Length > 0)
             {
                 hId = await this.anonymPMSApiClient.GetAsync<Guid?>($"api/HotelIdentity/{Uri.EscapeDataString(registrationCode)}");
                 if (hId.HasValue)
