@@ -36,9 +36,9 @@ public class ComponentTests
         Assert.Equal("EN", language);
 
         header.FindAll("button").Single(button => button.TextContent == "Hotelinfos").Click();
-        Assert.Equal("http://localhost/hotelinformation", context.Navigation.Uri);
+        header.WaitForAssertion(() => Assert.Equal("http://localhost/hotelinformation", context.Navigation.Uri));
         header.FindAll("button").Single(button => button.TextContent == "Neu Buchen").Click();
-        Assert.Equal("https://buchung.example/", context.Navigation.Uri);
+        header.WaitForAssertion(() => Assert.Equal("https://buchung.example/", context.Navigation.Uri));
 
         header.Render(parameters => parameters.Add(h => h.ReservationNumber, null));
         Assert.Equal(["Neu Buchen", "language_Button"], header.FindAll("button").Select(button => button.Id is { Length: > 0 } id ? id : button.TextContent));

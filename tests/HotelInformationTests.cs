@@ -58,7 +58,7 @@ public class HotelInformationTests
 
         app.FindAll(".bottom-nav-bar a").Single(entry => entry.TextContent.Contains("A - Z")).Click();
 
-        Assert.Equal($"http://localhost/sonnenhof/AZHotelinformations/{GuestAppContext.ReservationId}", context.Navigation.Uri);
+        app.WaitForAssertion(() => Assert.Equal($"http://localhost/sonnenhof/AZHotelinformations/{GuestAppContext.ReservationId}", context.Navigation.Uri));
         app.WaitForAssertion(() => Assert.Equal("A - Z", app.Find(".nav-item-active span").TextContent));
         Assert.Single(app.FindAll(".nav-item-active"));
     }

@@ -49,8 +49,7 @@ public class ReservationModuleTests
 
         await app.InvokeAsync(() => context.Js.Reference<MainLayout>("addEventListenerWithDotNetReference").ReloadData(new()));
 
-        var reload = ((BunitNavigationManager)context.Navigation).History.First();
-        Assert.Equal($"http://localhost/sonnenhof/{GuestAppContext.ReservationId}", reload.Uri);
-        Assert.True(reload.Options.ForceLoad);
+        app.WaitForAssertion(() => Assert.True(((BunitNavigationManager)context.Navigation).History.First().Options.ForceLoad));
+        Assert.Equal($"http://localhost/sonnenhof/{GuestAppContext.ReservationId}", ((BunitNavigationManager)context.Navigation).History.First().Uri);
     }
 }
