@@ -587,7 +587,7 @@ namespace GuestApp.Blazor.Shell.Configurations
 
         public string TagsShowEditorButtonCssClass => "btn st-button border-radius btn-blue w-100";
 
-        public string TagsShowEditorButtonIconCssClass => "fa-sold fa-plus text-left";
+        public string TagsShowEditorButtonIconCssClass => "fa-solid fa-plus text-left";
 
         public string TagsShowEditorButtonLabelCssClass => "text-center";
 
