@@ -38,10 +38,10 @@ namespace GuestApp.Blazor.Shell.Components
                 // Removes the base URI and the token, then splits what is left on "/". For
                 // example, "{token}/Highlights/{id}" becomes ["", "Highlights", "{id}"]; the entry
                 // is the segment after the token, unless it is a reservation id (the booking page).
-                string[] coollection = this.internalNavigationManager.NavigationManager.Uri.Remove(0, this.internalNavigationManager.NavigationManager.BaseUri.Length).Replace(this.token, "").Split("/");
-                if (coollection != null && coollection.Length > 1)
+                string[] segments = this.internalNavigationManager.NavigationManager.Uri.Remove(0, this.internalNavigationManager.NavigationManager.BaseUri.Length).Replace(this.token, "").Split("/");
+                if (segments != null && segments.Length > 1)
                 {
-                    this.currentPath = Guid.TryParse(coollection[1], out _) ? string.Empty : coollection[1];
+                    this.currentPath = Guid.TryParse(segments[1], out _) ? string.Empty : segments[1];
                 }
             }
         }

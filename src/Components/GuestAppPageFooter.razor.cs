@@ -15,7 +15,7 @@ namespace GuestApp.Blazor.Shell.Components
 
         #region [ Injects ]
         [Inject]
-        private IGuestPortalReservationProxy guestInvoicesPageService { get; set; }
+        private IGuestPortalReservationProxy guestPortalReservationProxy { get; set; }
         #endregion
 
         #region [ Parameters ]

@@ -64,15 +64,15 @@ public class AZHotelInformationPage : ComponentBase
     /// Backs the mobile-only search field. It only reacts to a real change. It feeds the same
     /// searchText the navbar search sets, so both inputs drive one filter.
     /// </summary>
-    public string SearchTextphone
+    public string SearchTextPhone
     {
-        get { return searchTextphone; }
+        get { return searchTextPhone; }
         set
         {
-            if (searchTextphone != value)
+            if (searchTextPhone != value)
             {
-                searchTextphone = value;
-                SearchTextChanged(searchTextphone);
+                searchTextPhone = value;
+                SearchTextChanged(searchTextPhone);
                 OnSearchTextChanged?.Invoke(value);
 
             }
@@ -162,13 +162,13 @@ public class AZHotelInformationPage : ComponentBase
             // the items unfiltered. Each part must be non-empty for First().
             if (filters != null && filters.Length == 2)
             {
-                var fa = char.ToLower(filters[0].First());
-                var fb = char.ToLower(filters[1].First());
+                var firstLetter = char.ToLower(filters[0].First());
+                var lastLetter = char.ToLower(filters[1].First());
                 // The range is inclusive and case-insensitive on the first letter of Abbreviation.
                 // For "A-F", "bar" and "Fitness" pass and "Golf" does not. Items without an
                 // Abbreviation are dropped.
-                items = items.Where(i => !string.IsNullOrEmpty(i.Abbreviation) && char.ToLower(i.Abbreviation.First()) >= fa &&
-                                            char.ToLower(i.Abbreviation.First()) <= fb).ToList();
+                items = items.Where(i => !string.IsNullOrEmpty(i.Abbreviation) && char.ToLower(i.Abbreviation.First()) >= firstLetter &&
+                                            char.ToLower(i.Abbreviation.First()) <= lastLetter).ToList();
             }
         }
 
@@ -225,9 +225,9 @@ public class AZHotelInformationPage : ComponentBase
             builder.AddAttribute(16, "class", "searchfield d-lg-none");
             builder.OpenComponent<STSearchField>(17);
             builder.AddAttribute(18, "InputCssClass", "search-field");
-            builder.AddAttribute(19, "Value", SearchTextphone);
-            builder.AddAttribute(20, "ValueChanged", EventCallback.Factory.Create<string>(this, value => SearchTextphone = value));
-            builder.AddAttribute(21, "ValueExpression", (Expression<Func<string>>)(() => SearchTextphone));
+            builder.AddAttribute(19, "Value", SearchTextPhone);
+            builder.AddAttribute(20, "ValueChanged", EventCallback.Factory.Create<string>(this, value => SearchTextPhone = value));
+            builder.AddAttribute(21, "ValueExpression", (Expression<Func<string>>)(() => SearchTextPhone));
             builder.CloseComponent();
             builder.CloseElement();
 
@@ -255,5 +255,5 @@ public class AZHotelInformationPage : ComponentBase
     private string searchText = string.Empty;
     #endregion
 
-    private string searchTextphone = string.Empty;
+    private string searchTextPhone = string.Empty;
 }

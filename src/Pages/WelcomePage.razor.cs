@@ -51,11 +51,11 @@ public class WelcomePage : ComponentBase
             // Days until the earliest arrival, by local date. For an arrival twelve days from
             // today this gives 12; past arrivals are negative. With no rooms, the previous value
             // is kept.
-            var earliestReservationroom = PageInfos.Reservation.ReservationRooms.OrderBy(r => r.ArrivalDate).FirstOrDefault();
+            var earliestReservationRoom = PageInfos.Reservation.ReservationRooms.OrderBy(r => r.ArrivalDate).FirstOrDefault();
 
-            if (earliestReservationroom != null)
+            if (earliestReservationRoom != null)
             {
-                arrivaledays = earliestReservationroom.ArrivalDate.DayNumber - DateTime.Now.ToDateOnly().DayNumber;
+                arrivalDays = earliestReservationRoom.ArrivalDate.DayNumber - DateTime.Now.ToDateOnly().DayNumber;
             }
         }
         base.OnParametersSet();
@@ -82,7 +82,7 @@ public class WelcomePage : ComponentBase
             builder.AddContent(11, GetMainGuestSalutationAndName());
             builder.CloseElement();
             builder.OpenElement(12, "p");
-            builder.AddContent(13, $"Noch {arrivaledays} Tage bis zu Ihrer Anreise");
+            builder.AddContent(13, $"Noch {arrivalDays} Tage bis zu Ihrer Anreise");
             builder.CloseElement();
             builder.OpenElement(14, "button");
             builder.AddAttribute(15, "class", "btn st-button");
@@ -108,7 +108,7 @@ public class WelcomePage : ComponentBase
 
     #region Methods
     private PMS.Shared.Core.DTOs.AddressModule.Contacts.ContactDTO? mainGuest;
-    private int arrivaledays;
+    private int arrivalDays;
     private string GetMainGuestSalutationAndName()
     {
         // This greeting is used whenever a name, salutation or gender is missing.
