@@ -67,9 +67,8 @@ public class WelcomePage : ComponentBase
         {
             builder.OpenComponent<MainInfo>(0);
             builder.AddAttribute(1, "HotelInformationDTO", PageInfos.HotelInformation);
-            // default(HotelInformationType) is the enum's zero value. This is null if no item has
-            // that type.
-            builder.AddAttribute(2, "Item", PageInfos.HotelInformationSummary.HotelInformationItems.FirstOrDefault(i => i.Type == default(HotelInformationType)));
+            // This is null if no item has that type.
+            builder.AddAttribute(2, "Item", PageInfos.HotelInformationSummary.HotelInformationItems.FirstOrDefault(i => i.Type == HotelInformationType.HotelInformation));
             builder.CloseComponent();
         }
         builder.OpenElement(3, "div");
@@ -107,7 +106,6 @@ public class WelcomePage : ComponentBase
     #endregion
 
     #region Methods
-    private PMS.Shared.Core.DTOs.AddressModule.Contacts.ContactDTO? mainGuest;
     private int arrivalDays;
     private string GetMainGuestSalutationAndName()
     {

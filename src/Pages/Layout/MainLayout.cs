@@ -28,8 +28,6 @@ namespace GuestApp.Blazor.Shell.Pages.Layout
         private bool loading = true;
 
         #region JSTriggered
-        int upy;
-        int downy;
         DotNetObjectReference<MainLayout> objRef;
         protected override async Task OnInitializedAsync()
         {
